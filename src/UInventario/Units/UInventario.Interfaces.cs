@@ -1,0 +1,60 @@
+#pragma warning disable 109
+#pragma warning disable 169
+#pragma warning disable 219
+#pragma warning disable 414
+
+using Borland.Delphi;
+using Borland.Delphi.System;
+using Borland.Vcl;
+using Borland.Vcl.sysutils;
+using Borland.Vcl.SysInit;
+using Borland.Vcl.Classes;
+using Borland.Vcl.Controls;
+using Borland.Vcl.Forms;
+using Borland.Vcl.Buttons;
+using Borland.Vcl.Comctrls;
+using Borland.Vcl.MenuExtX;
+using Borland.Vcl.Stdctrls;
+using Borland.Vcl.Menus;
+using Borland.Vcl.ExtCtrls;
+using Borland.Vcl.Data.Db;
+using Borland.Vcl.Imglist;
+using Borland.Vcl.Grids;
+
+namespace UInventario.Units
+{
+/// <summary>
+/// Static holder for the inventory count unit. It depends on UPendentes for its pending list and on
+/// UBensEdicao for editing an asset.
+/// </summary>
+public sealed class UInventario
+{
+public static void Initialize()
+{
+}
+
+	/// <summary>
+	/// Runs the pending and asset-edit unit constructors before this unit, so their shared fields
+	/// exist when the inventory count starts.
+	/// </summary>
+	static UInventario()
+	{
+		Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+		Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(Garvezo.WindowsCE.Units.ClassHelpers).TypeHandle);
+		Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(Garvezo.WindowsCE.Units.ClassHelpersEx).TypeHandle);
+		Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+		Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(UDados.Units.UDados).TypeHandle);
+		Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(UPendentes.Units.UPendentes).TypeHandle);
+		Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(UBensEdicao.Units.UBensEdicao).TypeHandle);
+		Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(USobre.Units.USobre).TypeHandle);
+
+		// Runs only after all dependent units are ready.
+		Initialize();
+	}
+
+private static class FormReferences
+{
+private static Inventario Inventario;
+}
+}
+}
