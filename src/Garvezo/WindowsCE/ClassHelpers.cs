@@ -27,6 +27,63 @@ namespace Garvezo.WindowsCE
         }
     }
 
+    [CLSCompliant(false)]
+    [ComVisible(false)]
+    [TUnitName("Garvezo.WindowsCE.ClassHelpers")]
+    [TClassHelper(typeof(System.Windows.Forms.Control))]
+    public class ControlHelper : TClassHelperBase
+    {
+        public static void SuspendLayout(System.Windows.Forms.Control Self)
+        {
+            Self.SuspendLayout();
+        }
+        public static void ResumeLayout(System.Windows.Forms.Control Self, [In]bool PerformLayout)
+        {
+            Self.ResumeLayout(PerformLayout);
+        }
+        public static void set_Name(System.Windows.Forms.Control Self, [In]string Value)
+        {
+            Self.Name = Value;
+        }
+        public static void set_TabIndex(System.Windows.Forms.Control Self, [In]System.Int32 Value)
+        {
+            Self.TabIndex = Value;
+        }
+    }
+
+    [CLSCompliant(false)]
+    [ComVisible(false)]
+    [TUnitName("Garvezo.WindowsCE.ClassHelpers")]
+    [TClassHelper(typeof(System.Windows.Forms.Form))]
+    public class FormHelper : TClassHelperBase
+    {
+        public static System.Drawing.Size get_AutoScaleBaseSize(System.Windows.Forms.Form Self)
+        {
+            return Self.AutoScaleBaseSize;
+        }
+        public static void set_AutoScaleBaseSize(System.Windows.Forms.Form Self, [In]System.Drawing.Size Value)
+        {
+            Self.AutoScaleBaseSize = Value;
+        }
+    }
+
+    [CLSCompliant(false)]
+    [ComVisible(false)]
+    [TUnitName("Garvezo.WindowsCE.ClassHelpers")]
+    [TClassHelper(typeof(System.Windows.Forms.Menu.MenuItemCollection))]
+    public class Menu_MenuItemCollectionHelper : TClassHelperBase
+    {
+        public static void AddRange(System.Windows.Forms.Menu.MenuItemCollection Self, System.Windows.Forms.MenuItem[] items)
+        {
+            if (items == null)
+                throw new System.ArgumentNullException("items");
+            for (int i = 0; i < items.Length; i++)
+            {
+                Self.Add(items[i]);
+            }
+        }
+    }
+
 } // namespace Garvezo.WindowsCE
 
 namespace Borland.Delphi

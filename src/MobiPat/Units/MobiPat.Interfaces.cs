@@ -10,10 +10,7 @@
 #pragma warning disable 914
 
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using Borland.Vcl.sysutils;
-using Borland.Vcl.SysInit;
 
 namespace MobiPat.Units
 {
@@ -29,7 +26,12 @@ public sealed class MobiPat
 public static void Run()
 {
 	System.Windows.Forms.Application.Run
- (new UAbertura.Units.Abertura());
+ (new UAbertura.Abertura());
+}
+[System.STAThread]
+static void Main()
+{
+	Run();
 }
 	/// <summary>
 	/// Initialises every unit up front in a fixed order: data and tools first, then the forms. A

@@ -4,22 +4,7 @@
 #pragma warning disable 414
 
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using Borland.Vcl.sysutils;
-using Borland.Vcl.SysInit;
-using Borland.Vcl.Classes;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Buttons;
-using Borland.Vcl.Comctrls;
-using Borland.Vcl.MenuExtX;
-using Borland.Vcl.Stdctrls;
-using Borland.Vcl.Menus;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Data.Db;
-using Borland.Vcl.Imglist;
-using Borland.Vcl.Grids;
 
 namespace UBens.Units
 {

@@ -8,7 +8,7 @@ namespace UInventario.Units
 	/// Empty holder type; its class constructor is the one Inventario's static constructor runs.
 	/// </summary>
 	[global::Borland.Delphi.TUnitName("UInventario")]
-	public sealed class UInventario
+	public sealed partial class UInventario
 	{
 	}
 }
