@@ -40,6 +40,7 @@ namespace UAbertura
 			this.MenuItem1 = new System.Windows.Forms.MenuItem();
 			this.SuspendLayout();
 			// eNome
+			this.eNome.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.eNome.Location = new Point(80, 75);
 			this.eNome.Name = "eNome";
 			this.eNome.Size = new Size(150, 21);

@@ -89,6 +89,7 @@ namespace UInventario
 			//
 			// eLOCAL
 			//
+			this.eLOCAL.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.eLOCAL.Location = new System.Drawing.Point(50, 5);
 			Garvezo.WindowsCE.ControlHelper.set_Name(this.eLOCAL, "eLOCAL");
 			this.eLOCAL.Size = new System.Drawing.Size(185, 21);
