@@ -77,4 +77,26 @@ public class InventarioTests : AppTest
         Ui.Click(Ui.Get<Button>(Inventario, "bEditar"));
         Assert.Equal("-2", Ui.Get<TextBox>(Ui.Open<UBensEdicao.BensEdicao>(), "eID").Text);
     }
+
+    [Fact]
+    public void ThePendingListShowsOnlyAssetsNotCountedAndLoadsTheOneClicked()
+    {
+        Enter(Inventario, "A1");
+        Ok();
+        string lPending = null;
+        int lRows = 0;
+        Ui.Dialogs(() => Ui.Click(Ui.Get<Button>(Inventario, "Button1")), Form =>
+        {
+            DataGrid lGrid = Ui.Get<DataGrid>(Form, "DataGrid1");
+            lRows = ((DataView)lGrid.DataSource).Count;
+            lPending = (string)lGrid[0, 0];
+            lGrid.CurrentRowIndex = 0;
+            Ui.Click(lGrid);
+        });
+
+        Assert.Equal(1, lRows);
+        Assert.Equal("Cadeira", lPending);
+        Assert.Equal("A2", Ui.Get<TextBox>(Inventario, "eCODIGO").Text);
+        Assert.Equal("Cadeira, S2", Ui.Get<Label>(Inventario, "Resultado").Text);
+    }
 }

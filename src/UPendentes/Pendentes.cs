@@ -98,8 +98,8 @@ namespace UPendentes
 			{
 				Units.UPendentes.DPendentes.ReadXml(Units.UPendentes.FPendentes);
 			}
-			Units.UPendentes.TPendentes.Select(@"OK <> " + Borland.Vcl.Units.SysUtils.QuotedStr("1", '\''));
 			Units.UPendentes.VPendentes = new DataView(Units.UPendentes.TPendentes);
+			Units.UPendentes.VPendentes.RowFilter = @"OK <> " + Borland.Vcl.Units.SysUtils.QuotedStr("1", '\'');
 			// Id breaks ties, so items with the same description keep a stable order in the grid.
 			Units.UPendentes.VPendentes.Sort = "Descricao,Id";
 			// Layout stays suspended while the grid is bound and styled, and resumes after the try
