@@ -39,14 +39,14 @@ public class CloseTests : AppTest
     [Fact]
     public void ClosingTheOpeningScreenSavesEveryOpenTable()
     {
-        Login();
-        AddAsset(OpenBens(Ui.Open<UMenuPrincipal.MenuPrincipal>()), "A1", "S1", "Mesa");
-        foreach (string lName in new[] { "Operadores", "Licenca", "Bens", "Codigos", "Seriais" })
+        string[] lOpen = { "Operadores", "Licenca", "Bens", "Codigos", "Seriais" };
+        AddAsset(OpenBens(Login()), "A1", "S1", "Mesa");
+        foreach (string lName in lOpen)
             File.Delete(Table(lName));
 
         Abertura.Close();
 
-        foreach (string lName in new[] { "Operadores", "Licenca", "Bens", "Codigos", "Seriais" })
+        foreach (string lName in lOpen)
             Assert.True(File.Exists(Table(lName)), lName);
         Assert.False(UDados.Units.UDados.ABens);
     }
