@@ -71,7 +71,8 @@ public class BensTests : AppTest
         Type(lForm, "eCODIGO", "A9");
         Assert.Empty(Save(lForm));
         Assert.Equal("-1", UDados.Units.UDados.TCodigos.Rows.Find("A9")["Id"]);
-        Assert.Equal("A9", UDados.Units.UDados.TBens.Rows.Find("-1")["Codigo"]);
+        Assert.Contains("<Codigo>A9</Codigo>", File.ReadAllText(Table("Codigos")));
+        Assert.Contains("<Codigo>A9</Codigo>", File.ReadAllText(Table("Bens")));
     }
 
     [Fact]

@@ -8,6 +8,8 @@ public class ParametrosTests : AppTest
     public void AutoKbIsSavedAndShownAgain()
     {
         UMenuPrincipal.MenuPrincipal lMenu = Login();
+        // The first commit keeps the button hidden; shown, it takes the click.
+        Ui.Get<Button>(lMenu, "Button4").Visible = true;
         Ui.Click(Ui.Get<Button>(lMenu, "Button4"));
         UParametros.Parametros lForm = Ui.Open<UParametros.Parametros>();
         Assert.False(Ui.Get<CheckBox>(lForm, "cbAutoKB").Checked);

@@ -19,10 +19,13 @@ static class Ui
         return (T)Form.GetType().GetField(Name, Members).GetValue(Form);
     }
 
-    /// <summary>A click on a control, as the user gives it.</summary>
+    /// <summary>A click on a control, as the user gives it: a button takes it only when it can be selected.</summary>
     public static void Click(Control Control)
     {
-        typeof(Control).GetMethod("OnClick", Members).Invoke(Control, new object[] { EventArgs.Empty });
+        if (Control is Button)
+            ((Button)Control).PerformClick();
+        else
+            typeof(Control).GetMethod("OnClick", Members).Invoke(Control, new object[] { EventArgs.Empty });
         Application.DoEvents();
     }
 
