@@ -49,8 +49,8 @@ namespace Borland.Vcl.Units
 				else
 				{
 					string lPrecision = M.Groups[3].Value;
-					lText = Convert.ToDouble(lValue).ToString(lType == "f" ? "F" + (lPrecision == "" ? "2" : lPrecision) : "G15", CultureInfo.InvariantCulture);
-					lText = lText.Replace(".", DecimalSeparator);
+					lText = FloatToStrF(Convert.ToDouble(lValue), lType == "f" ? TFloatFormat.ffFixed : TFloatFormat.ffGeneral, 15,
+						lPrecision == "" ? 2 : int.Parse(lPrecision));
 				}
 				int lWidth = M.Groups[2].Value == "" ? 0 : int.Parse(M.Groups[2].Value);
 				return M.Groups[1].Value == "-" ? lText.PadRight(lWidth) : lText.PadLeft(lWidth);
