@@ -16,9 +16,18 @@ public class ParametrosTests : AppTest
         Ui.Get<CheckBox>(lForm, "cbAutoKB").Checked = true;
         Ui.Click(Ui.Get<Button>(lForm, "Button1"));
 
+        Assert.True(UDados.Units.UDados.AutoKB);
         Assert.Null(Ui.Open<UParametros.Parametros>());
         Assert.Contains("<AutoKB>True</AutoKB>", File.ReadAllText(Table("Parametros")));
         Ui.Click(Ui.Get<Button>(lMenu, "Button4"));
         Assert.True(Ui.Get<CheckBox>(Ui.Open<UParametros.Parametros>(), "cbAutoKB").Checked);
+    }
+
+    [Fact]
+    public void TheSavedAutoKbIsTakenAtLogin()
+    {
+        File.WriteAllText(Table("Parametros"), "<MobiPat><Parametros><AutoKB>True</AutoKB></Parametros></MobiPat>");
+        Login();
+        Assert.True(UDados.Units.UDados.AutoKB);
     }
 }

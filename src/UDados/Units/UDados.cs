@@ -565,7 +565,7 @@ namespace UDados.Units
             }
             RParametros = TParametros.Rows[0];
             if (RParametros != null)
-                AutoKB = false;
+                AutoKB = SysUtils.StrToBoolDef(RParametros["AutoKB"].ToString(), false, false);
         }
 
         //-----------------------------------------------------------------------------
@@ -574,7 +574,7 @@ namespace UDados.Units
             if (DParametros.HasChanges())
                 DParametros.WriteXml(FParametros);
             if (RParametros != null)
-                AutoKB = false;
+                AutoKB = SysUtils.StrToBoolDef(RParametros["AutoKB"].ToString(), false, false);
         }
 
         //-----------------------------------------------------------------------------
