@@ -43,6 +43,13 @@ public class RulesTests
     }
 
     [Fact]
+    public void IncludeBackslashEndsAPathWithOneBackslash()
+    {
+        Assert.Equal("\\", UFerramentas.Units.UFerramentas.IncludeBackslash("  "));
+        Assert.Equal("C:\\Dados\\", UFerramentas.Units.UFerramentas.IncludeBackslash("C:\\Dados\\"));
+    }
+
+    [Fact]
     public void StrToNumberTakesAPointOrACommaAndGivesZeroForText()
     {
         Assert.Equal(1234.5, UFerramentas.Units.UFerramentas.StrToNumber("1234,5"));

@@ -104,7 +104,7 @@ namespace UFerramentas.Units
         {
             string Resposta = SysUtils.Trim(Path);
 
-            if (Resposta[((Resposta != null) ? Resposta.Length : 0) - 1] != '\\')
+            if (Borland.Delphi.Units.System.ev(Resposta, ((Resposta != null) ? Resposta.Length : 0), 1) != "\\")
                 Resposta = Resposta + "\\";
             return Resposta;
         }
