@@ -69,8 +69,11 @@ public class BensTests : AppTest
         Assert.Equal("05/03/2024", Text(lForm, "eAQUISICAO"));
         Assert.Equal("1234,50", Text(lForm, "eVALOR"));
         Type(lForm, "eCODIGO", "A9");
+        Type(lForm, "eNUMSERIE", "S9");
         Assert.Empty(Save(lForm));
         Assert.Equal("-1", UDados.Units.UDados.TCodigos.Rows.Find("A9")["Id"]);
+        Assert.Null(UDados.Units.UDados.TCodigos.Rows.Find("A1"));
+        Assert.Null(UDados.Units.UDados.TSeriais.Rows.Find("S1"));
         Assert.Contains("<Codigo>A9</Codigo>", File.ReadAllText(Table("Codigos")));
         Assert.Contains("<Codigo>A9</Codigo>", File.ReadAllText(Table("Bens")));
     }
@@ -102,6 +105,10 @@ public class BensTests : AppTest
         lForm = NewAsset("N2");
         Type(lForm, "eNUMSERIE", "S1");
         Assert.Equal(new[] { "Incluir?", "Nº Série [S1] já cadastrado!" }, Save(lForm, Ui.Answer(DialogResult.Yes), Ui.Answer(DialogResult.OK)));
+        // So is an existing asset's new code that another asset already uses.
+        Enter(Bens, "N2");
+        Type(Ui.Open<UBensEdicao.BensEdicao>(), "eCODIGO", "A1");
+        Assert.Equal(new[] { "Código [A1] já cadastrado!" }, Save(Ui.Open<UBensEdicao.BensEdicao>(), Ui.Answer(DialogResult.OK)));
 
         Assert.Equal("-1", UDados.Units.UDados.TCodigos.Rows.Find("A1")["Id"]);
         Assert.Equal("-1", UDados.Units.UDados.TSeriais.Rows.Find("S1")["Id"]);

@@ -409,10 +409,9 @@ namespace UBensEdicao
 				eDESCRICAO.Text = Borland.Vcl.Units.SysUtils.Trim(eDESCRICAO.Text);
 				eFABRICANTE.Text = Borland.Vcl.Units.SysUtils.Trim(eFABRICANTE.Text);
 				eNUMSERIE.Text = Borland.Vcl.Units.SysUtils.Trim(eNUMSERIE.Text);
-				// Only a form with no matching record is checked here, and the edited serial is
-				// compared against CodigoEU, not SerialEU. A new asset is rejected only when both
-				// the code and the serial differ from it.
-				if (Borland.Delphi.Units.System.eu(eCODIGO.Text, UDados.Units.UDados.CodigoEU) != 0 && Borland.Delphi.Units.System.eu(eNUMSERIE.Text, UDados.Units.UDados.CodigoEU) != 0 && !UDados.Units.UDados.fFound)
+				// Only a form with no matching record is checked here. A new asset is rejected only
+				// when both the code and the serial differ from CodigoEU and SerialEU.
+				if (Borland.Delphi.Units.System.eu(eCODIGO.Text, UDados.Units.UDados.CodigoEU) != 0 && Borland.Delphi.Units.System.eu(eNUMSERIE.Text, UDados.Units.UDados.SerialEU) != 0 && !UDados.Units.UDados.fFound)
 				{
 					System.Windows.Forms.MessageBox.Show("Código ou Nº Série não conferem com a informação inicial!", "Erro");
 					return;
@@ -437,8 +436,8 @@ namespace UBensEdicao
 				}
 				try
 				{
-					// Hiding the button blocks a second tap while the save runs. It is never shown
-					// again, because on success the form closes.
+					// Hiding the button blocks a second tap while the save runs. On success the form
+					// closes; on a failure the button is shown again.
 					bOK.Visible = false;
 					// For an existing asset, fFound is reused below as a scratch flag for the
 					// lookup searches. It is reset to true before the state is saved.
@@ -448,11 +447,10 @@ namespace UBensEdicao
 						{
 							try
 							{
-								// Any row already keyed by the new code is removed and re-added
-								// pointing at this ID. The row for the old code stays in place.
-								// Any errors are swallowed.
-								UDados.Units.UDados.RCodigos = UDados.Units.UDados.TCodigos.Rows.Find(eCODIGO.Text);
-								UDados.Units.UDados.fFound = UDados.Units.UDados.RCodigos != null;
+								// This asset's row for the old code is removed and one for the new
+								// code added; a code already used by another asset is refused.
+								UDados.Units.UDados.RCodigos = UDados.Units.UDados.TCodigos.Rows.Find(UBensEdicao.Units.UBensEdicao.xCODIGO);
+								UDados.Units.UDados.fFound = UDados.Units.UDados.RCodigos != null && Borland.Delphi.Units.System.eu(UDados.Units.UDados.RCodigos["ID"].ToString(), eID.Text) == 0;
 								if (UDados.Units.UDados.fFound)
 								{
 									UDados.Units.UDados.TCodigos.Rows.Remove(UDados.Units.UDados.RCodigos);
@@ -467,14 +465,15 @@ namespace UBensEdicao
 							}
 							catch (System.Exception)
 							{
+								System.Windows.Forms.MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Código [%s] já cadastrado!", new object[] { eCODIGO.Text }), "Erro");
 							}
 						}
 						if (Borland.Delphi.Units.System.eu(eNUMSERIE.Text, UBensEdicao.Units.UBensEdicao.xNUMSERIE) != 0)
 						{
 							try
 							{
-								UDados.Units.UDados.RSeriais = UDados.Units.UDados.TSeriais.Rows.Find(eNUMSERIE.Text);
-								UDados.Units.UDados.fFound = UDados.Units.UDados.RSeriais != null;
+								UDados.Units.UDados.RSeriais = UDados.Units.UDados.TSeriais.Rows.Find(UBensEdicao.Units.UBensEdicao.xNUMSERIE);
+								UDados.Units.UDados.fFound = UDados.Units.UDados.RSeriais != null && Borland.Delphi.Units.System.eu(UDados.Units.UDados.RSeriais["ID"].ToString(), eID.Text) == 0;
 								if (UDados.Units.UDados.fFound)
 								{
 									UDados.Units.UDados.TSeriais.Rows.Remove(UDados.Units.UDados.RSeriais);
@@ -489,6 +488,7 @@ namespace UBensEdicao
 							}
 							catch (System.Exception)
 							{
+								System.Windows.Forms.MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Nº Série [%s] já cadastrado!", new object[] { eNUMSERIE.Text }), "Erro");
 							}
 						}
 					}
@@ -587,6 +587,7 @@ namespace UBensEdicao
 				}
 				catch (System.Exception ex)
 				{
+					bOK.Visible = true;
 					System.Windows.Forms.MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("[ERRO] %s", new object[] { ex.Message }), "Erro");
 				}
 			}
