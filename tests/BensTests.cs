@@ -128,6 +128,8 @@ public class BensTests : AppTest
     [Fact]
     public void TheListShowsAssetsByDescriptionAndOpensTheOneClicked()
     {
+        // A click in the empty list opens nothing.
+        Ui.Dialogs(() => Ui.Click(Ui.Get<Button>(Bens, "Button1")), Form => { Ui.Click(Ui.Get<DataGrid>(Form, "DataGrid1")); Form.Close(); });
         AddAsset(Bens, "A1", "S1", "Mesa");
         AddAsset(Bens, "A2", "S2", "Cadeira");
         string[] lBefore = null, lAfter = null;

@@ -98,5 +98,10 @@ public class InventarioTests : AppTest
         Assert.Equal("Cadeira", lPending);
         Assert.Equal("A2", Ui.Get<TextBox>(Inventario, "eCODIGO").Text);
         Assert.Equal("Cadeira, S2", Ui.Get<Label>(Inventario, "Resultado").Text);
+
+        // With every asset counted, a click in the empty list takes none.
+        Ok();
+        Ui.Dialogs(() => Ui.Click(Ui.Get<Button>(Inventario, "Button1")), Form => Ui.Click(Ui.Get<DataGrid>(Form, "DataGrid1")));
+        Assert.Null(Ui.Open<UPendentes.Pendentes>());
     }
 }

@@ -73,8 +73,8 @@ namespace UBensLista
 
         private void DataGrid1_Click(object sender, System.EventArgs e)
         {
-            // CurrentRowIndex is -1 when the grid has no rows or no current row.
-            if (DataGrid1.CurrentRowIndex < 0)
+            // CurrentRowIndex is -1, or the grid's blank new row, when there is no asset to open.
+            if (DataGrid1.CurrentRowIndex < 0 || DataGrid1.CurrentRowIndex >= UDados.Units.UDados.VBens.Count)
                 return;
             DataGrid1.Select(DataGrid1.CurrentRowIndex);
             // CurrentRowIndex counts rows of the sorted view, so the row is taken from VBens.

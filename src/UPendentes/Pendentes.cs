@@ -140,8 +140,8 @@ namespace UPendentes
 		{
 			DataGrid1.Select(DataGrid1.CurrentRowIndex);
 			// CurrentRowIndex counts rows of the sorted view, so the row is taken from VPendentes,
-			// not from the table in file order.
-			Units.UPendentes.RPendentes = Units.UPendentes.VPendentes[DataGrid1.CurrentRowIndex].Row;
+			// not from the table in file order. An empty view or the grid's blank new row gives none.
+			Units.UPendentes.RPendentes = DataGrid1.CurrentRowIndex >= 0 && DataGrid1.CurrentRowIndex < Units.UPendentes.VPendentes.Count ? Units.UPendentes.VPendentes[DataGrid1.CurrentRowIndex].Row : null;
 			if (Units.UPendentes.RPendentes != null)
 			{
 				// Picking a row resets BemEU to 0 and replaces the identifier, code and serial
