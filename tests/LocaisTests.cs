@@ -70,6 +70,8 @@ public class LocaisTests : AppTest
         var lMessages = EditRow(0, Form =>
         {
             Ui.Click(Ui.Get<Button>(Form, "btnEXCLUIR"));
+            // The location being edited goes, whatever name the field now holds.
+            Ui.Get<TextBox>(Form, "eNome").Text = "Sala B";
             Ui.Click(Ui.Get<Button>(Form, "btnEXCLUIR"));
         }, Ui.Answer(DialogResult.No), Ui.Answer(DialogResult.Yes));
 

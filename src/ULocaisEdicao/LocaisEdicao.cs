@@ -151,6 +151,9 @@ namespace ULocaisEdicao
             }
             catch (Exception)
             {
+                // A new row added before a failed save is taken out again, so GRAVAR can be retried.
+                if (String.IsNullOrEmpty(ULocaisEdicao.Units.ULocaisEdicao.OldLocal) && UDados.Units.UDados.RLocalizacoes.RowState == System.Data.DataRowState.Added)
+                    UDados.Units.UDados.TLocalizacoes.Rows.Remove(UDados.Units.UDados.RLocalizacoes);
                 // Every exception from adding, renaming or saving is reported as a duplicate name.
                 // The form stays open so the name can be corrected.
                 MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Local [%s] já cadastrado!", new object[] { eNome.Text }), "Erro");
@@ -177,12 +180,12 @@ namespace ULocaisEdicao
         private void btnEXCLUIR_Click(object sender, System.EventArgs e)
         {
             // Button2 makes "No" the default answer.
-            UDados.Units.UDados.Resposta = MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Excluir o local [%s]?", new object[] { eNome.Text }), "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+            UDados.Units.UDados.Resposta = MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Excluir o local [%s]?", new object[] { ULocaisEdicao.Units.ULocaisEdicao.OldLocal }), "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
             if (UDados.Units.UDados.Resposta == DialogResult.Yes)
             {
-                // The row is looked up by the text now in the field, not by OldLocal. If that text
-                // matches no key, nothing is deleted and the form stays open.
-                UDados.Units.UDados.RLocalizacoes = UDados.Units.UDados.TLocalizacoes.Rows.Find(eNome.Text);
+                // The row is looked up by OldLocal, the location being edited, whatever the field
+                // now holds. If it matches no key, nothing is deleted and the form stays open.
+                UDados.Units.UDados.RLocalizacoes = UDados.Units.UDados.TLocalizacoes.Rows.Find(ULocaisEdicao.Units.ULocaisEdicao.OldLocal);
                 if (null != (UDados.Units.UDados.RLocalizacoes))
                 {
                     UDados.Units.UDados.TLocalizacoes.Rows.Remove(UDados.Units.UDados.RLocalizacoes);
