@@ -71,7 +71,7 @@ namespace UParametros
         private void Parametros_Load(object sender, System.EventArgs e)
         {
             UDados.Units.UDados.AbreParametros();
-            cbAutoKB.Checked = Borland.Vcl.Units.SysUtils.StrToBoolDef(UDados.Units.UDados.RParametros["AutoKB"].ToString(), false, false);
+            cbAutoKB.Checked = UDados.Units.UDados.AutoKB;
         }
 
         private void Button1_Click(object sender, System.EventArgs e)
