@@ -317,7 +317,7 @@ namespace UBensEdicao
 				eFABRICANTE.Text = UDados.Units.UDados.RBens["FABRICANTE"].ToString();
 				eNUMSERIE.Text = UDados.Units.UDados.RBens["NUMSERIE"].ToString();
 				eLOCALIZA.Text = UDados.Units.UDados.RBens["LOCALIZA"].ToString();
-				if (Borland.Delphi.Units.System.eu(UDados.Units.UDados.RBens["AQUISICAO"].ToString(), "") != 0)
+				if (Borland.Delphi.Units.System.WStrCmp(UDados.Units.UDados.RBens["AQUISICAO"].ToString(), "") != 0)
 				{
 					// The date 1899-12-30 is day zero of TDateTime. A stored value that converts
 					// to it shows as a blank field.
@@ -336,7 +336,7 @@ namespace UBensEdicao
 				{
 					eAQUISICAO.Text = "";
 				}
-				if (Borland.Delphi.Units.System.eu(UDados.Units.UDados.RBens["VALOR"].ToString(), "") != 0)
+				if (Borland.Delphi.Units.System.WStrCmp(UDados.Units.UDados.RBens["VALOR"].ToString(), "") != 0)
 				{
 					// A value of zero or less is shown blank. The "%12.2f" format pads the number
 					// to width 12, and Trim removes that padding.
@@ -411,14 +411,14 @@ namespace UBensEdicao
 				eNUMSERIE.Text = Borland.Vcl.Units.SysUtils.Trim(eNUMSERIE.Text);
 				// Only a form with no matching record is checked here. A new asset is rejected only
 				// when both the code and the serial differ from CodigoEU and SerialEU.
-				if (Borland.Delphi.Units.System.eu(eCODIGO.Text, UDados.Units.UDados.CodigoEU) != 0 && Borland.Delphi.Units.System.eu(eNUMSERIE.Text, UDados.Units.UDados.SerialEU) != 0 && !UDados.Units.UDados.fFound)
+				if (Borland.Delphi.Units.System.WStrCmp(eCODIGO.Text, UDados.Units.UDados.CodigoEU) != 0 && Borland.Delphi.Units.System.WStrCmp(eNUMSERIE.Text, UDados.Units.UDados.SerialEU) != 0 && !UDados.Units.UDados.fFound)
 				{
 					System.Windows.Forms.MessageBox.Show("Código ou Nº Série não conferem com a informação inicial!", "Erro");
 					return;
 				}
 				// A blank description gets a placeholder. Once the ID is known, the placeholder is
 				// replaced with text that includes the ID.
-				if (Borland.Delphi.Units.System.eu(eDESCRICAO.Text, "") == 0)
+				if (Borland.Delphi.Units.System.WStrCmp(eDESCRICAO.Text, "") == 0)
 				{
 					eDESCRICAO.Text = "*** BEM PATRIMONIAL NOVO";
 				}
@@ -443,19 +443,19 @@ namespace UBensEdicao
 					// lookup searches. It is reset to true before the state is saved.
 					if (UDados.Units.UDados.fFound)
 					{
-						if (Borland.Delphi.Units.System.eu(eCODIGO.Text, UBensEdicao.Units.UBensEdicao.xCODIGO) != 0)
+						if (Borland.Delphi.Units.System.WStrCmp(eCODIGO.Text, UBensEdicao.Units.UBensEdicao.xCODIGO) != 0)
 						{
 							try
 							{
 								// This asset's row for the old code is removed and one for the new
 								// code added; a code already used by another asset is refused.
 								UDados.Units.UDados.RCodigos = UDados.Units.UDados.TCodigos.Rows.Find(UBensEdicao.Units.UBensEdicao.xCODIGO);
-								UDados.Units.UDados.fFound = UDados.Units.UDados.RCodigos != null && Borland.Delphi.Units.System.eu(UDados.Units.UDados.RCodigos["ID"].ToString(), eID.Text) == 0;
+								UDados.Units.UDados.fFound = UDados.Units.UDados.RCodigos != null && Borland.Delphi.Units.System.WStrCmp(UDados.Units.UDados.RCodigos["ID"].ToString(), eID.Text) == 0;
 								if (UDados.Units.UDados.fFound)
 								{
 									UDados.Units.UDados.TCodigos.Rows.Remove(UDados.Units.UDados.RCodigos);
 								}
-								if (Borland.Delphi.Units.System.eu(eCODIGO.Text, "") != 0)
+								if (Borland.Delphi.Units.System.WStrCmp(eCODIGO.Text, "") != 0)
 								{
 									UDados.Units.UDados.RCodigos = UDados.Units.UDados.TCodigos.NewRow();
 									UDados.Units.UDados.RCodigos["CODIGO"] = eCODIGO.Text;
@@ -468,17 +468,17 @@ namespace UBensEdicao
 								System.Windows.Forms.MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Código [%s] já cadastrado!", new object[] { eCODIGO.Text }), "Erro");
 							}
 						}
-						if (Borland.Delphi.Units.System.eu(eNUMSERIE.Text, UBensEdicao.Units.UBensEdicao.xNUMSERIE) != 0)
+						if (Borland.Delphi.Units.System.WStrCmp(eNUMSERIE.Text, UBensEdicao.Units.UBensEdicao.xNUMSERIE) != 0)
 						{
 							try
 							{
 								UDados.Units.UDados.RSeriais = UDados.Units.UDados.TSeriais.Rows.Find(UBensEdicao.Units.UBensEdicao.xNUMSERIE);
-								UDados.Units.UDados.fFound = UDados.Units.UDados.RSeriais != null && Borland.Delphi.Units.System.eu(UDados.Units.UDados.RSeriais["ID"].ToString(), eID.Text) == 0;
+								UDados.Units.UDados.fFound = UDados.Units.UDados.RSeriais != null && Borland.Delphi.Units.System.WStrCmp(UDados.Units.UDados.RSeriais["ID"].ToString(), eID.Text) == 0;
 								if (UDados.Units.UDados.fFound)
 								{
 									UDados.Units.UDados.TSeriais.Rows.Remove(UDados.Units.UDados.RSeriais);
 								}
-								if (Borland.Delphi.Units.System.eu(eNUMSERIE.Text, "") != 0)
+								if (Borland.Delphi.Units.System.WStrCmp(eNUMSERIE.Text, "") != 0)
 								{
 									UDados.Units.UDados.RSeriais = UDados.Units.UDados.TSeriais.NewRow();
 									UDados.Units.UDados.RSeriais["CODIGO"] = eNUMSERIE.Text;
@@ -506,7 +506,7 @@ namespace UBensEdicao
 						// row is still saved.
 						try
 						{
-							if (Borland.Delphi.Units.System.eu(eCODIGO.Text, "") != 0)
+							if (Borland.Delphi.Units.System.WStrCmp(eCODIGO.Text, "") != 0)
 							{
 								UDados.Units.UDados.RCodigos = UDados.Units.UDados.TCodigos.NewRow();
 								UDados.Units.UDados.RCodigos["CODIGO"] = eCODIGO.Text;
@@ -520,7 +520,7 @@ namespace UBensEdicao
 						}
 						try
 						{
-							if (Borland.Delphi.Units.System.eu(eNUMSERIE.Text, "") != 0)
+							if (Borland.Delphi.Units.System.WStrCmp(eNUMSERIE.Text, "") != 0)
 							{
 								UDados.Units.UDados.RSeriais = UDados.Units.UDados.TSeriais.NewRow();
 								UDados.Units.UDados.RSeriais["CODIGO"] = eNUMSERIE.Text;
@@ -535,7 +535,7 @@ namespace UBensEdicao
 					}
 					// This matches only the untouched placeholder. A user-typed description is
 					// kept as entered.
-					if (Borland.Delphi.Units.System.eu(eDESCRICAO.Text, "*** BEM PATRIMONIAL NOVO") == 0)
+					if (Borland.Delphi.Units.System.WStrCmp(eDESCRICAO.Text, "*** BEM PATRIMONIAL NOVO") == 0)
 					{
 						eDESCRICAO.Text = "*** BEM PATRIMONIAL ID " + eID.Text;
 					}
@@ -544,7 +544,7 @@ namespace UBensEdicao
 					UDados.Units.UDados.RBens["FABRICANTE"] = eFABRICANTE.Text;
 					UDados.Units.UDados.RBens["NUMSERIE"] = eNUMSERIE.Text;
 					UDados.Units.UDados.RBens["LOCALIZA"] = eLOCALIZA.Text;
-					if (Borland.Delphi.Units.System.eu(eAQUISICAO.Text, "") != 0)
+					if (Borland.Delphi.Units.System.WStrCmp(eAQUISICAO.Text, "") != 0)
 					{
 						// The date is stored as "yyyy-mm-dd" whatever the display format. The load
 						// step converts it back with UDateToDate.
@@ -556,7 +556,7 @@ namespace UBensEdicao
 					{
 						UDados.Units.UDados.RBens["AQUISICAO"] = "";
 					}
-					if (Borland.Delphi.Units.System.eu(eVALOR.Text, "") != 0)
+					if (Borland.Delphi.Units.System.WStrCmp(eVALOR.Text, "") != 0)
 					{
 						if (UFerramentas.Units.UFerramentas.StrToNumber(eVALOR.Text) > 0f)
 						{

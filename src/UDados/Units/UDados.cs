@@ -127,7 +127,7 @@ namespace UDados.Units
             string ModuloID = default;
             string VersaoID = default;
 
-            if (Borland.Delphi.Units.System.eu(SysUtils.Trim(Registro), "") == 0)
+            if (Borland.Delphi.Units.System.WStrCmp(SysUtils.Trim(Registro), "") == 0)
                 Resposta = false;
             else
             {
@@ -136,20 +136,20 @@ namespace UDados.Units
                     mSerialNumber = SysUtils.Format("%g", new object[] { UFerramentas.Units.UFerramentas.BaseToDecimal(Registro, SEED) });
                     // The character dropped here holds the check digit that is appended again at
                     // the registration step below.
-                    mSerialNumber = Borland.Delphi.Units.System.ev(mSerialNumber, 1, ((mSerialNumber != null ? mSerialNumber.Length : 0) - 1));
+                    mSerialNumber = Borland.Delphi.Units.System.Copy(mSerialNumber, 1, ((mSerialNumber != null ? mSerialNumber.Length : 0) - 1));
                     mSerialNumber = UFerramentas.Units.UFerramentas.PadLeft(mSerialNumber, 12, "0");
 
-                    ModuloID = Borland.Delphi.Units.System.ev(mSerialNumber, 6, 4);
-                    VersaoID = Borland.Delphi.Units.System.ev(mSerialNumber, 10, 3);
+                    ModuloID = Borland.Delphi.Units.System.Copy(mSerialNumber, 6, 4);
+                    VersaoID = Borland.Delphi.Units.System.Copy(mSerialNumber, 10, 3);
 
-                    if (Borland.Delphi.Units.System.eu(ModuloID, SWID) == 0 && Borland.Delphi.Units.System.eu(VersaoID, "001") >= 0 && Borland.Delphi.Units.System.eu(VersaoID, "999") <= 0)
+                    if (Borland.Delphi.Units.System.WStrCmp(ModuloID, SWID) == 0 && Borland.Delphi.Units.System.WStrCmp(VersaoID, "001") >= 0 && Borland.Delphi.Units.System.WStrCmp(VersaoID, "999") <= 0)
                     {
                         mAuthorization = UFerramentas.Units.UFerramentas.DecimalToBase(SysUtils.StrToFloat(mSerialNumber), SEED);
                         // The registration value is the 12-digit serial followed by its check
                         // digit, 13 digits in all, before it is re-encoded.
                         mRegistration = mSerialNumber + UFerramentas.Units.UFerramentas.CalculaDAC11(mSerialNumber);
                         mRegistration = UFerramentas.Units.UFerramentas.DecimalToBase(SysUtils.StrToFloat(mRegistration), SEED);
-                        Resposta = Borland.Delphi.Units.System.eu(Registro, mRegistration) == 0;
+                        Resposta = Borland.Delphi.Units.System.WStrCmp(Registro, mRegistration) == 0;
                     }
                     else
                         Resposta = false;
@@ -599,7 +599,7 @@ namespace UDados.Units
             Posicao = 0;
             do
             {
-                if (Borland.Delphi.Units.System.eu(Chave, aSITUACAO[Posicao]) == 0)
+                if (Borland.Delphi.Units.System.WStrCmp(Chave, aSITUACAO[Posicao]) == 0)
                     Resposta = Posicao;
                 Posicao++;
             }

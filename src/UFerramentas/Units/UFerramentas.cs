@@ -30,8 +30,8 @@ namespace UFerramentas.Units
             {
                 // The 0.005 stops a remainder like 14.9999 from truncating to the digit below. The
                 // +1 turns the 0-based digit value into the 1-based position used below.
-                Coluna = (int)(Borland.Delphi.Units.System.em(Borland.Delphi.Units.System.Frac(Decimal / Base) * Base + (double)0.005M) + 1L);
-                Numero = Borland.Delphi.Units.System.ey(pBase[Coluna - 1]) + Numero;
+                Coluna = (int)(Borland.Delphi.Units.System.Trunc(Borland.Delphi.Units.System.Frac(Decimal / Base) * Base + (double)0.005M) + 1L);
+                Numero = Borland.Delphi.Units.System.WStrFromWChar(pBase[Coluna - 1]) + Numero;
                 // The same 0.005 guard on the quotient, so its whole part does not fall one short.
                 Divisao = Decimal / Base + (double)0.005M;
                 Decimal = Borland.Delphi.Units.System.Int(Divisao);
@@ -57,9 +57,9 @@ namespace UFerramentas.Units
 
             while (I > 0)
             {
-                Resposta = Resposta + (Borland.Delphi.Units.System.Pos(Borland.Delphi.Units.System.ey(Num[I - 1]), pBase) - 1) * Peso;
+                Resposta = Resposta + (Borland.Delphi.Units.System.Pos(Borland.Delphi.Units.System.WStrFromWChar(Num[I - 1]), pBase) - 1) * Peso;
                 I = I - 1;
-                Num = Borland.Delphi.Units.System.ev(Num, 1, I);
+                Num = Borland.Delphi.Units.System.Copy(Num, 1, I);
                 // Rounding guard that keeps the weight an exact power of the base.
                 Peso = Borland.Delphi.Units.System.Int(Peso * Base + (double)0.005M);
             }
@@ -82,7 +82,7 @@ namespace UFerramentas.Units
             {
                 do
                 {
-                    Valor = Valor + Peso * SysUtils.StrToInt(Borland.Delphi.Units.System.ev(Source, Tam, 1));
+                    Valor = Valor + Peso * SysUtils.StrToInt(Borland.Delphi.Units.System.Copy(Source, Tam, 1));
                     Peso++;
                     // Weights cycle 2..9; 10 is never used.
                     if (Peso == 10)
@@ -104,7 +104,7 @@ namespace UFerramentas.Units
         {
             string Resposta = SysUtils.Trim(Path);
 
-            if (Borland.Delphi.Units.System.ev(Resposta, ((Resposta != null) ? Resposta.Length : 0), 1) != "\\")
+            if (Borland.Delphi.Units.System.Copy(Resposta, ((Resposta != null) ? Resposta.Length : 0), 1) != "\\")
                 Resposta = Resposta + "\\";
             return Resposta;
         }
@@ -116,10 +116,10 @@ namespace UFerramentas.Units
             string Resposta = SysUtils.Trim(Source);
             if (Len > 0)
             {
-                if (Borland.Delphi.Units.System.eu(Filler, "") != 0)
+                if (Borland.Delphi.Units.System.WStrCmp(Filler, "") != 0)
                     Resposta = StringOf(Filler, Len - ((Resposta != null) ? Resposta.Length : 0)) + Resposta;
                 if ((Resposta != null ? Resposta.Length : 0) > Len)
-                    Resposta = Borland.Delphi.Units.System.ev(Resposta, 1, Len);
+                    Resposta = Borland.Delphi.Units.System.Copy(Resposta, 1, Len);
             }
             return Resposta;
         }
@@ -132,7 +132,7 @@ namespace UFerramentas.Units
             while ((Resposta != null ? Resposta.Length : 0) < Len)
                 Resposta = Resposta + Source;
             if ((Resposta != null ? Resposta.Length : 0) > Len)
-                Resposta = Borland.Delphi.Units.System.ev(Resposta, 1, Len);
+                Resposta = Borland.Delphi.Units.System.Copy(Resposta, 1, Len);
             return Resposta;
         }
 
@@ -149,15 +149,15 @@ namespace UFerramentas.Units
             Posicao = Borland.Delphi.Units.System.Pos(",", String);
             if (Posicao > 0)
             {
-                Borland.Delphi.Units.System.ew(ref String, Posicao, 1);
-                Borland.Delphi.Units.System.ex(SysUtils.DecimalSeparator, ref String, Posicao);
+                Borland.Delphi.Units.System.Delete(ref String, Posicao, 1);
+                Borland.Delphi.Units.System.Insert(SysUtils.DecimalSeparator, ref String, Posicao);
             }
 
             Posicao = Borland.Delphi.Units.System.Pos(".", String);
             if (Posicao > 0)
             {
-                Borland.Delphi.Units.System.ew(ref String, Posicao, 1);
-                Borland.Delphi.Units.System.ex(SysUtils.DecimalSeparator, ref String, Posicao);
+                Borland.Delphi.Units.System.Delete(ref String, Posicao, 1);
+                Borland.Delphi.Units.System.Insert(SysUtils.DecimalSeparator, ref String, Posicao);
             }
 
             Resposta = (double)SysUtils.StrToFloatDef(String, (double)0.0M);
@@ -176,9 +176,9 @@ namespace UFerramentas.Units
 
             if ((Source != null ? Source.Length : 0) == 10)
             {
-                Ano = SysUtils.StrToIntDef(Borland.Delphi.Units.System.ev(Source, 1, 4), 0);
-                Mes = SysUtils.StrToIntDef(Borland.Delphi.Units.System.ev(Source, 6, 2), 0);
-                Dia = SysUtils.StrToIntDef(Borland.Delphi.Units.System.ev(Source, 9, 2), 0);
+                Ano = SysUtils.StrToIntDef(Borland.Delphi.Units.System.Copy(Source, 1, 4), 0);
+                Mes = SysUtils.StrToIntDef(Borland.Delphi.Units.System.Copy(Source, 6, 2), 0);
+                Dia = SysUtils.StrToIntDef(Borland.Delphi.Units.System.Copy(Source, 9, 2), 0);
 
                 try
                 {
@@ -203,7 +203,7 @@ namespace UFerramentas.Units
             string Texto = default;
 
             Resposta = true;
-            if (Borland.Delphi.Units.System.eu(Source, "") != 0)
+            if (Borland.Delphi.Units.System.WStrCmp(Source, "") != 0)
             {
                 try
                 {
@@ -225,7 +225,7 @@ namespace UFerramentas.Units
         {
             bool Resposta = true;
             double Valor = default;
-            if (Borland.Delphi.Units.System.eu(Source, "") != 0)
+            if (Borland.Delphi.Units.System.WStrCmp(Source, "") != 0)
             {
                 try
                 {

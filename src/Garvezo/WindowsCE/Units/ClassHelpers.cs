@@ -20,7 +20,7 @@ namespace Garvezo.WindowsCE.Units
         /// </summary>
         public static string NETCFDoesNotSupportReadingStringProperty([In] string PropertyName)
         {
-            string Result = string.Format(Borland.Delphi.Units.System.el(typeof(ClassHelpers), SNETCFDoesNotSupportReadingStringProperty), PropertyName);
+            string Result = string.Format(Borland.Delphi.Units.System.LoadResString(typeof(ClassHelpers), SNETCFDoesNotSupportReadingStringProperty), PropertyName);
             return Result;
         }
 

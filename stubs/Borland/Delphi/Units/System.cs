@@ -16,13 +16,13 @@ namespace Borland.Delphi.Units
 			new ConditionalWeakTable<object, Dictionary<global::System.Type, TClassHelperBase>>();
 
 		/// <summary>String comparison: ordinal, with null the same as ''.</summary>
-		public static int eu(string ALeft, string ARight)
+		public static int WStrCmp(string ALeft, string ARight)
 		{
 			return string.CompareOrdinal(ALeft ?? "", ARight ?? "");
 		}
 
-		/// <summary>Copy: Count characters from the 1-based Index, clamped to the string.</summary>
-		public static string ev(string S, int Index, int Count)
+		/// <summary>Count characters from the 1-based Index, clamped to the string.</summary>
+		public static string Copy(string S, int Index, int Count)
 		{
 			int lLength = S == null ? 0 : S.Length;
 			if (Index < 1)
@@ -32,8 +32,8 @@ namespace Borland.Delphi.Units
 			return Count <= 0 ? "" : S.Substring(Index - 1, Count);
 		}
 
-		/// <summary>Delete: removes Count characters from the 1-based Index.</summary>
-		public static void ew(ref string S, int Index, int Count)
+		/// <summary>Removes Count characters from the 1-based Index.</summary>
+		public static void Delete(ref string S, int Index, int Count)
 		{
 			int lLength = S == null ? 0 : S.Length;
 			if (Index < 1 || Index > lLength || Count <= 0)
@@ -41,8 +41,8 @@ namespace Borland.Delphi.Units
 			S = S.Remove(Index - 1, global::System.Math.Min(Count, lLength - Index + 1));
 		}
 
-		/// <summary>Insert: puts Source into S before the 1-based Index.</summary>
-		public static void ex(string Source, ref string S, int Index)
+		/// <summary>Puts Source into S before the 1-based Index.</summary>
+		public static void Insert(string Source, ref string S, int Index)
 		{
 			string lText = S ?? "";
 			Index = global::System.Math.Max(1, global::System.Math.Min(Index, lText.Length + 1));
@@ -50,13 +50,13 @@ namespace Borland.Delphi.Units
 		}
 
 		/// <summary>A character as a string.</summary>
-		public static string ey(char C)
+		public static string WStrFromWChar(char C)
 		{
 			return C.ToString();
 		}
 
-		/// <summary>Trunc.</summary>
-		public static long em(double X)
+		/// <summary>The whole part of X, towards zero.</summary>
+		public static long Trunc(double X)
 		{
 			return (long)global::System.Math.Truncate(X);
 		}
@@ -83,7 +83,7 @@ namespace Borland.Delphi.Units
 		/// Looks a resource string up by its key in the resources of the unit's assembly; null when
 		/// no resource holds the key.
 		/// </summary>
-		public static string el(global::System.Type AUnit, string AKey)
+		public static string LoadResString(global::System.Type AUnit, string AKey)
 		{
 			foreach (string lName in AUnit.Assembly.GetManifestResourceNames())
 			{
