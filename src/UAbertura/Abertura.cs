@@ -147,7 +147,7 @@ namespace UAbertura
 			UDados.Units.UDados.strExecutableName = System.IO.Path.GetFileName(UDados.Units.UDados.strExecutableFullName);
 			UDados.Units.UDados.strExecutablePath = System.IO.Path.GetDirectoryName(UDados.Units.UDados.strExecutableFullName);
 			UDados.Units.UDados.strExecutablePath = UFerramentas.Units.UFerramentas.IncludeBackslash(UDados.Units.UDados.strExecutablePath);
-			UDados.Units.UDados.strProductName = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name.ToString();
+			UDados.Units.UDados.strProductName = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
 			UDados.Units.UDados.strProductVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			UDados.Units.UDados.strProductCopyright = "© 2010-2011 Galvitix Software";
 			int I;

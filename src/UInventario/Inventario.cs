@@ -334,20 +334,20 @@ namespace UInventario
 					Resultado.Text = UDados.RBens["Descricao"].ToString();
 					if (UDados.RBens["Fabricante"].ToString() != "")
 					{
-						Resultado.Text = (Resultado.Text).ToString() + ", " + (UDados.RBens["FABRICANTE"].ToString()).ToString();
+						Resultado.Text = Resultado.Text + ", " + UDados.RBens["FABRICANTE"].ToString();
 					}
 					if (UDados.RBens["NumSerie"].ToString() != "")
 					{
-						Resultado.Text = (Resultado.Text).ToString() + ", " + (UDados.RBens["NUMSERIE"].ToString()).ToString();
+						Resultado.Text = Resultado.Text + ", " + UDados.RBens["NUMSERIE"].ToString();
 					}
 					if (UDados.RBens["Localiza"].ToString() != "")
 					{
-						Resultado.Text = (Resultado.Text).ToString() + ", " + (UDados.RBens["LOCALIZA"].ToString()).ToString();
+						Resultado.Text = Resultado.Text + ", " + UDados.RBens["LOCALIZA"].ToString();
 					}
 
 					if (UDados.RBens["Aquisicao"].ToString() != "")
 					{
-						Resultado.Text = (Resultado.Text).ToString() + ", " + (UDados.RBens["AQUISICAO"].ToString()).ToString();
+						Resultado.Text = Resultado.Text + ", " + UDados.RBens["AQUISICAO"].ToString();
 					}
 
 					tSITUACAO.Visible = true;

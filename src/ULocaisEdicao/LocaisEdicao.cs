@@ -85,10 +85,10 @@ namespace ULocaisEdicao
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(232, 286);
-            this.Controls.Add((System.Windows.Forms.Control)this.btnEXCLUIR);
-            this.Controls.Add((System.Windows.Forms.Control)this.Button1);
-            this.Controls.Add((System.Windows.Forms.Control)this.eNome);
-            this.Controls.Add((System.Windows.Forms.Control)this.Label1);
+            this.Controls.Add(this.btnEXCLUIR);
+            this.Controls.Add(this.Button1);
+            this.Controls.Add(this.eNome);
+            this.Controls.Add(this.Label1);
             this.Menu = this.MainMenu1;
             this.MinimizeBox = false;
             ControlHelper.set_Name(this, "LocaisEdicao");

@@ -50,8 +50,8 @@ namespace ULocaisLista
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(232, 286);
-            this.Controls.Add((System.Windows.Forms.Control)this.Button1);
-            this.Controls.Add((System.Windows.Forms.Control)this.DataGrid1);
+            this.Controls.Add(this.Button1);
+            this.Controls.Add(this.DataGrid1);
             this.MinimizeBox = false;
             ControlHelper.set_Name(this, "LocaisLista");
             this.Text = "Locais";

@@ -69,7 +69,7 @@ namespace Garvezo.WindowsCE
               lControl = __loopControlobj0 as Control;
               if (lControl is TextBoxBase) 
               {
-                 InputPanelHelperEx.HookTextBoxBase(Self, ((TextBoxBase)(object)(lControl)));
+                 InputPanelHelperEx.HookTextBoxBase(Self, (TextBoxBase)lControl);
               }
            }
         }
@@ -116,7 +116,7 @@ namespace Garvezo.WindowsCE
               lControl = __loopControlobj0 as Control;
               if (lControl is TextBoxBase) 
               {
-                 InputPanelHelperEx.UnhookTextBoxBase(Self, ((TextBoxBase)(object)(lControl)));
+                 InputPanelHelperEx.UnhookTextBoxBase(Self, (TextBoxBase)lControl);
               }
            }
         }

@@ -160,7 +160,7 @@ namespace UFerramentas.Units
                 Borland.Delphi.Units.System.Insert(SysUtils.DecimalSeparator, ref String, Posicao);
             }
 
-            Resposta = (double)SysUtils.StrToFloatDef(String, (double)0.0M);
+            Resposta = SysUtils.StrToFloatDef(String, 0.0);
 
             return Resposta;
         }
