@@ -151,10 +151,7 @@ namespace UAbertura
 			UDados.Units.UDados.strProductVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			UDados.Units.UDados.strProductCopyright = "© 2010-2011 Galvitix Software";
 			int I;
-			Bitmap bmp;
-			System.IO.Stream str = this.GetType().Assembly.GetManifestResourceStream("Galvitix.bmp");
-			bmp = new System.Drawing.Bitmap(str);
-			bmpLogo.Image = bmp;
+			bmpLogo.Image = new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("Galvitix.bmp"));
 			lblVersion.Text =  "Versão " + UDados.Units.UDados.strProductVersion;
 			lblCopyright.Text = UDados.Units.UDados.strProductCopyright;
 			UDados.Units.UDados.InicializaBaseDados();

@@ -77,9 +77,7 @@ namespace UBensEdicao
 			// 
 			// MainMenu1
 			// 
-			System.Windows.Forms.MenuItem[] menuItems = new System.Windows.Forms.MenuItem[1];
-			menuItems[0] = MenuItem1;
-			Garvezo.WindowsCE.Menu_MenuItemCollectionHelper.AddRange(MainMenu1.MenuItems, menuItems);
+			Garvezo.WindowsCE.Menu_MenuItemCollectionHelper.AddRange(MainMenu1.MenuItems, new System.Windows.Forms.MenuItem[] { MenuItem1 });
 			Garvezo.WindowsCE.MenuItemHelper.set_Index(MenuItem1, 0);
 			MenuItem1.Text = "Sobre";
 			MenuItem1.Click += new System.EventHandler(this.MenuItem1_Click);

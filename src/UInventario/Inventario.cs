@@ -515,11 +515,9 @@ namespace Garvezo.WindowsCE
         {
             if (items == null)
                 throw new System.ArgumentNullException("items");
-            // The null check above already throws, so the bound is simply items.Length.
-            for (int i = 0; i < (items != null ? items.Length : 0); i++)
+            for (int i = 0; i < items.Length; i++)
             {
-                object item = items[i];
-                Self.Add(item);
+                Self.Add(items[i]);
             }
         }
 

@@ -129,10 +129,7 @@ namespace UMenuPrincipal
 		
 		private void Menu_Load(object sender, System.EventArgs e)
 		{
-            Bitmap bmp;
-            System.IO.Stream str = this.GetType().Assembly.GetManifestResourceStream("Galvitix.bmp");
-            bmp = new System.Drawing.Bitmap(str);
-			bmpLogo.Image = bmp;
+			bmpLogo.Image = new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("Galvitix.bmp"));
 			lblRegister.Visible = !UDados.Units.UDados.RegistroOk;
 			lblOperador.Text = UDados.Units.UDados.OperadorEU;
 			lblOperador.Visible = true;

@@ -65,9 +65,7 @@ namespace UPendentes
 			
 			public virtual System.Object CreateInstance()
 			{
-				System.Object result = null;
-				result = new Pendentes();
-				return result;
+				return new Pendentes();
 			}
 		}
 		
@@ -106,7 +104,6 @@ namespace UPendentes
 			// block whether or not styling throws.
 			Garvezo.WindowsCE.ControlHelper.SuspendLayout(this.DataGrid1);
 			this.DataGrid1.DataSource = Units.UPendentes.VPendentes;
-			//{ try }
 			try
 			{
 				System.Windows.Forms.DataGridTableStyle CStyle = new System.Windows.Forms.DataGridTableStyle();
@@ -125,14 +122,11 @@ namespace UPendentes
 				this.DataGrid1.TableStyles.Add(CStyle);
 				this.DataGrid1.Refresh();
 			}
-			//{ except }
 			catch (System.Exception E)
 			{
-				System.Object ExceptObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-				Borland.Delphi.Units.System.ExceptionObject = ExceptObj;
+				Borland.Delphi.Units.System.ExceptionObject = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
 				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
-			//{ end }
 			Garvezo.WindowsCE.ControlHelper.ResumeLayout(this.DataGrid1, false);
 		}
 		

@@ -22,13 +22,10 @@ namespace Garvezo.WindowsCE
        /// </summary>
        public static void HandleShutDown(InputPanel Self, Control ContainerControl)
        { 
-          Control lControl         = default (Control);
           bool    lFocusedATextBoxBase = default (bool);
-          Control lFirstNonTextBoxBase  = default (Control);
-          lFirstNonTextBoxBase = null;
-          foreach (object __loopValue in ContainerControl.Controls)
+          Control lFirstNonTextBoxBase  = null;
+          foreach (Control lControl in ContainerControl.Controls)
           {
-             lControl = __loopValue as Control;
              if (lControl is TextBoxBase) 
              {
                 if (lControl.Focused)
@@ -61,12 +58,10 @@ namespace Garvezo.WindowsCE
         //
         public static void HookAllTextBoxBases(InputPanel Self, Control ContainerControl) 
         {
-           Control lControl = default (Control);
            // Only direct children are scanned, so text boxes inside panels or other containers are
            // not hooked.
-           foreach (object __loopControlobj0 in ContainerControl.Controls)
+           foreach (Control lControl in ContainerControl.Controls)
            {
-              lControl = __loopControlobj0 as Control;
               if (lControl is TextBoxBase) 
               {
                  InputPanelHelperEx.HookTextBoxBase(Self, (TextBoxBase)lControl);
@@ -80,8 +75,7 @@ namespace Garvezo.WindowsCE
            // A null array is treated as empty. A null element throws when its events are attached.
            for (I = 0; I <= (null == TextBoxBases ? 0 : TextBoxBases.Length)-1; I++) 
            {
-              TextBoxBase lTextBoxBase = TextBoxBases[I];
-              HookTextBoxBase(Self, lTextBoxBase);
+              HookTextBoxBase(Self, TextBoxBases[I]);
            }
         }
         //
@@ -110,10 +104,8 @@ namespace Garvezo.WindowsCE
         //
         public static void UnhookAllTextBoxBases(InputPanel Self, Control ContainerControl)
         {
-           Control lControl = default (Control);
-           foreach (object __loopControlobj0 in ContainerControl.Controls)
+           foreach (Control lControl in ContainerControl.Controls)
            {
-              lControl = __loopControlobj0 as Control;
               if (lControl is TextBoxBase) 
               {
                  InputPanelHelperEx.UnhookTextBoxBase(Self, (TextBoxBase)lControl);
@@ -126,8 +118,7 @@ namespace Garvezo.WindowsCE
            int I = 0;
            for (I = 0; I <= (null == TextBoxBases ? 0 : TextBoxBases.Length)-1; I++) 
            {
-              TextBoxBase lTextBoxBase = TextBoxBases[I];
-              UnhookTextBoxBase(Self, lTextBoxBase);
+              UnhookTextBoxBase(Self, TextBoxBases[I]);
            }
         }
 
