@@ -603,7 +603,7 @@ namespace UDados.Units
                     Resposta = Posicao;
                 Posicao++;
             }
-            while (Posicao != 6);
+            while (Posicao != aSITUACAO.Length);
             return Resposta;
         }
 
