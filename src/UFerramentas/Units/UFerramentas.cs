@@ -143,24 +143,24 @@ namespace UFerramentas.Units
         {
             int Posicao = default;
             double Resposta = default;
-            string String = default;
+            string Texto = default;
 
-            String = Source;
-            Posicao = Borland.Delphi.Units.System.Pos(",", String);
+            Texto = Source;
+            Posicao = Borland.Delphi.Units.System.Pos(",", Texto);
             if (Posicao > 0)
             {
-                Borland.Delphi.Units.System.Delete(ref String, Posicao, 1);
-                Borland.Delphi.Units.System.Insert(SysUtils.DecimalSeparator, ref String, Posicao);
+                Borland.Delphi.Units.System.Delete(ref Texto, Posicao, 1);
+                Borland.Delphi.Units.System.Insert(SysUtils.DecimalSeparator, ref Texto, Posicao);
             }
 
-            Posicao = Borland.Delphi.Units.System.Pos(".", String);
+            Posicao = Borland.Delphi.Units.System.Pos(".", Texto);
             if (Posicao > 0)
             {
-                Borland.Delphi.Units.System.Delete(ref String, Posicao, 1);
-                Borland.Delphi.Units.System.Insert(SysUtils.DecimalSeparator, ref String, Posicao);
+                Borland.Delphi.Units.System.Delete(ref Texto, Posicao, 1);
+                Borland.Delphi.Units.System.Insert(SysUtils.DecimalSeparator, ref Texto, Posicao);
             }
 
-            Resposta = SysUtils.StrToFloatDef(String, 0.0);
+            Resposta = SysUtils.StrToFloatDef(Texto, 0.0);
 
             return Resposta;
         }
