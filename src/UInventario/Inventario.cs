@@ -10,8 +10,6 @@ namespace UInventario
 	using System.Drawing;
 	using System.ComponentModel;
 
-	using UInventario;
-
     using Microsoft.WindowsCE.Forms;
     using Borland.Delphi;
 
@@ -262,7 +260,7 @@ namespace UInventario
 			UDados.fFound = false;
 			// BemEU >= 0 means an asset was chosen earlier; the form then reopens on it instead of
 			// starting blank.
-			if (global::UDados.Units.UDados.BemEU >= 0)
+			if (UDados.BemEU >= 0)
 			{
 				UDados.RBens = UDados.TBens.Rows.Find(UDados.IdentEU);
 				UDados.fFound = (UDados.RBens != null);
